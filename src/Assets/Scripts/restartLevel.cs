@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class restartLevel : MonoBehaviour {
+	
+	void Update () {
+		
+		if (Input.GetButton("Restart")){
+			Application.LoadLevel("mainLevel");
+		}
+	}
+}
