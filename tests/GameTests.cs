@@ -103,6 +103,7 @@ public class GameTests {
 		Frames(25);
 		foreach (string name in new[] { "playerShip", "Main Camera", "GUI", "Items" })
 			Assert.Equal(75, Angle(GameObject.Find(name)), 0.5);
+		Near(-7.5f * 0.2588f + 3.5f * 0.9659f, -7.5f * 0.9659f - 3.5f * 0.2588f, GameObject.Find("Items").transform.position);
 		Input.axes.Clear();
 		Input.axes["Vertical"] = -1;
 		Frames(25);

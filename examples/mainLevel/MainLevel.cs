@@ -52,8 +52,10 @@ public static class MainLevel {
 		world.Chunk = prefabs["chunk"];
 		player.CameraObject.AddComponent<restartLevel>();
 		player.GUI = new GameObject("GUI");
+		player.GUI.transform.position = new Vector3(6, -4, 0);
 		player.GUIRB = player.GUI.AddComponent<Rigidbody2D>();
 		player.Items = new GameObject("Items");
+		player.Items.transform.position = new Vector3(-7.5f, -3.5f, 0);
 		player.ItemsRB = player.Items.AddComponent<Rigidbody2D>();
 		player.fontStyle = new GUIStyle();
 

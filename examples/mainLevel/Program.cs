@@ -21,10 +21,11 @@ public static class Program {
 			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0)
 				continue;
-			if (words.Length == 2 && words[0] == "click" && GameObject.Find(words[1]) != null)
+			GameObject clicked = words[0] == "click" ? GameObject.Find(line.Trim().Substring(5).Trim()) : null;
+			if (clicked != null)
 			{
-				GameObject.Find(words[1]).SendMessage("OnMouseDown");
-				Console.WriteLine(words[1] + " is at " + Show(GameObject.Find(words[1]).transform.position));
+				clicked.SendMessage("OnMouseDown");
+				Console.WriteLine(clicked.name + " is at " + Show(clicked.transform.position));
 			}
 			else if (!Play(words))
 			{
