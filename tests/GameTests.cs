@@ -216,7 +216,7 @@ public class GameTests {
 	{
 		Player.Copper = 11;
 		Player.Silver = Player.Gold = Player.Diamond = Player.Uranium = Player.Silicon = Player.Crystal = Player.Magnesium = Player.Fluorite = 0;
-		foreach (string ore in new[] { "copper", "silver", "gold", "diamond", "uranium", "silicon", "crystal", "magnesium", "fluorite" })
+		foreach (string ore in MainLevel.ores)
 			Place(ore + "Ore", 0, 0);
 		Frames(1);
 		Assert.Equal(new[] { "12", "01", "01", "01", "01", "01", "01", "01", "01" }, GUI.labels);

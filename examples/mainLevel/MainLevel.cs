@@ -8,6 +8,9 @@ public static class MainLevel {
 	// The prefabs by name, as the project's prefab files hold them
 	public static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 
+	// The ores in the order Player counts them
+	public static readonly string[] ores = { "copper", "silver", "gold", "diamond", "uranium", "silicon", "crystal", "magnesium", "fluorite" };
+
 	public static void Build()
 	{
 		// Prefabs
@@ -18,7 +21,7 @@ public static class MainLevel {
 			Particle(name, "shipParticle");
 		Particle("weaponDust", "weaponParticle");
 		Particle("weaponParticle", "weaponParticle");
-		foreach (string ore in new[] { "copper", "silver", "gold", "diamond", "uranium", "silicon", "crystal", "magnesium", "fluorite" })
+		foreach (string ore in ores)
 			Particle(ore + "Ore", "Ore").AddComponent<CircleCollider2D>().radius = 0.2f;
 
 		Asteroid("smallAsteroid", 0.3f);

@@ -7,7 +7,6 @@ using UnityEngine;
 public static class Program {
 
 	public const float FrameLength = 0.02f;
-	static readonly string[] cargo = { "copper", "silver", "gold", "diamond", "uranium", "silicon", "crystal", "magnesium", "fluorite" };
 
 	public static void Main(string[] args)
 	{
@@ -71,7 +70,7 @@ public static class Program {
 			Quaternion r = ship.transform.rotation;
 			Console.WriteLine("ship: at " + Show(ship.transform.position) + ", turned " + Math.IEEERemainder(2 * Math.Atan2(r.z, r.w) * 180 / Math.PI, 360).ToString("0", CultureInfo.InvariantCulture) + " degrees");
 		}
-		Console.WriteLine("cargo: " + string.Join(", ", GUI.labels.Select((label, i) => cargo[i] + " " + label)));
+		Console.WriteLine("cargo: " + string.Join(", ", GUI.labels.Select((label, i) => MainLevel.ores[i] + " " + label)));
 		Console.WriteLine("objects: " + string.Join(", ", Scene.objects.GroupBy(o => o.name).OrderBy(g => g.Key).Select(g => g.Key + " " + g.Count())));
 		if (ship != null)
 			Console.WriteLine("near: " + string.Join(", ", Scene.objects.Where(o => o != ship && o.GetComponent("CircleCollider2D") != null && Distance(o, ship) < 5).OrderBy(o => Distance(o, ship)).Select(o => o.name + " " + Show(o.transform.position))));

@@ -47,12 +47,10 @@ namespace UnityEngine {
 			GUI.labels.Clear();
 			foreach (Component c in Components())
 				Send(c, "OnGUI");
-			foreach (var d in destroys.ToArray())
+			foreach (var d in destroys)
 				if (d.Value <= Time.time)
-				{
 					objects.Remove(d.Key);
-					destroys.Remove(d);
-				}
+			destroys.RemoveAll(d => d.Value <= Time.time);
 			string level = Application.levelToLoad;
 			Application.levelToLoad = null;
 			if (level != null)
