@@ -20,8 +20,7 @@ public class GameTests {
 		Input.buttons.Clear();
 		Input.axes.Clear();
 		Random.seed = ClearSeed;
-		Application.levels["mainLevel"] = MainLevel.Build;
-		Scene.Load("mainLevel");
+		Program.Start();
 		ship = GameObject.Find("playerShip");
 		Frames(2);
 	}
@@ -49,7 +48,7 @@ public class GameTests {
 
 	static double Angle(GameObject o)
 	{
-		return System.Math.Round(System.Math.IEEERemainder(2 * System.Math.Atan2(o.transform.rotation.z, o.transform.rotation.w) * 180 / System.Math.PI, 360), 1);
+		return System.Math.Round(Program.Degrees(o.transform.rotation), 1);
 	}
 
 	static void Near(float x, float y, Vector3 v)

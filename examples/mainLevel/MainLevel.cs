@@ -104,8 +104,9 @@ public static class MainLevel {
 	// Each prefab field of a script holds the prefab of its name
 	static void Wire(MonoBehaviour script)
 	{
+		GameObject prefab;
 		foreach (FieldInfo field in script.GetType().GetFields())
-			if (field.FieldType == typeof(GameObject) && prefabs.ContainsKey(char.ToLower(field.Name[0]) + field.Name.Substring(1)))
-				field.SetValue(script, prefabs[char.ToLower(field.Name[0]) + field.Name.Substring(1)]);
+			if (field.FieldType == typeof(GameObject) && prefabs.TryGetValue(char.ToLower(field.Name[0]) + field.Name.Substring(1), out prefab))
+				field.SetValue(script, prefab);
 	}
 }

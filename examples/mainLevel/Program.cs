@@ -12,8 +12,7 @@ public static class Program {
 	{
 		if (args.Length > 0)
 			UnityEngine.Random.seed = int.Parse(args[0]);
-		Application.levels["mainLevel"] = MainLevel.Build;
-		Scene.Load("mainLevel");
+		Start();
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
@@ -33,6 +32,19 @@ public static class Program {
 			}
 			Report();
 		}
+	}
+
+	// Registers mainLevel and loads it
+	public static void Start()
+	{
+		Application.levels["mainLevel"] = MainLevel.Build;
+		Scene.Load("mainLevel");
+	}
+
+	// The turn around z, in degrees from -180 to 180
+	public static double Degrees(Quaternion r)
+	{
+		return Math.IEEERemainder(2 * Math.Atan2(r.z, r.w) * 180 / Math.PI, 360);
 	}
 
 	// Holds the line's buttons and axes for its frames
@@ -66,10 +78,7 @@ public static class Program {
 		if (ship == null)
 			Console.WriteLine("ship: gone");
 		else
-		{
-			Quaternion r = ship.transform.rotation;
-			Console.WriteLine("ship: at " + Show(ship.transform.position) + ", turned " + Math.IEEERemainder(2 * Math.Atan2(r.z, r.w) * 180 / Math.PI, 360).ToString("0", CultureInfo.InvariantCulture) + " degrees");
-		}
+			Console.WriteLine("ship: at " + Show(ship.transform.position) + ", turned " + Degrees(ship.transform.rotation).ToString("0", CultureInfo.InvariantCulture) + " degrees");
 		Console.WriteLine("cargo: " + string.Join(", ", GUI.labels.Select((label, i) => MainLevel.ores[i] + " " + label)));
 		Console.WriteLine("objects: " + string.Join(", ", Scene.objects.GroupBy(o => o.name).OrderBy(g => g.Key).Select(g => g.Key + " " + g.Count())));
 		if (ship != null)
