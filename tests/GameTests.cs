@@ -51,6 +51,13 @@ public class GameTests {
 		return System.Math.Round(Program.Degrees(o.transform.rotation), 1);
 	}
 
+	// The way a body's speed points, in degrees as a turn of up
+	static double Heading(GameObject o)
+	{
+		Vector2 v = ((Rigidbody2D)o.GetComponent("Rigidbody2D")).velocity;
+		return System.Math.Atan2(-v.x, v.y) * 180 / System.Math.PI;
+	}
+
 	static void Near(float x, float y, Vector3 v)
 	{
 		Assert.Equal(x, v.x, 0.01f);
@@ -152,7 +159,10 @@ public class GameTests {
 	[Fact]
 	public void ProjectileBreaksAMediumAsteroidIntoDebrisDustAndOneOre()
 	{
-		GameObject asteroid = Place("mediumAsteroid", 0, 2);
+		GameObject asteroid = Place("mediumAsteroid", 2, 0);
+		Input.axes["Horizontal"] = 1;
+		Frames(30);
+		Input.axes.Clear();
 		Fire(1);
 		Frames(29);
 		Assert.DoesNotContain(asteroid, Scene.objects);
@@ -163,6 +173,9 @@ public class GameTests {
 		Assert.Equal(51, Count("weaponDust(Clone)"));
 		Assert.Equal(11, Count("weaponParticle(Clone)"));
 		Assert.Single(Scene.objects, o => o.tag == "Ore");
+		// Small debris and the projectile's dust fly on the way the projectile went
+		Assert.All(All("smallParticle2(Clone)").Concat(All("smallParticle3(Clone)")), p => Assert.InRange(Heading(p), -97.01, -82.99));
+		Assert.All(All("weaponDust(Clone)"), p => Assert.InRange(Heading(p), -115.01, -64.99));
 	}
 
 	[Fact]

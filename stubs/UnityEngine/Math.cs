@@ -83,6 +83,24 @@ namespace UnityEngine {
 			return AngleAxis(y, Vector3.up) * AngleAxis(x, new Vector3(1, 0, 0)) * AngleAxis(z, Vector3.forward);
 		}
 
+		// Degrees from 0 to 360 that Euler turns back into this rotation
+		public Vector3 eulerAngles
+		{
+			get
+			{
+				return new Vector3(
+					Degrees(MathF.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1))),
+					Degrees(MathF.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y))),
+					Degrees(MathF.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z))));
+			}
+		}
+
+		static float Degrees(float radians)
+		{
+			float degrees = radians * 180 / MathF.PI;
+			return degrees < 0 ? degrees + 360 : degrees;
+		}
+
 		public static Quaternion operator *(Quaternion a, Quaternion b)
 		{
 			return new Quaternion(

@@ -106,11 +106,11 @@ public class particleDestroy : MonoBehaviour {
 				d = (int)Random.Range(1.0f, 3.0f);
 				smallParticleCount--;
 				if (d < 1)
-					Instantiate(smallParticle1, transform.position, Quaternion.Euler(0, 0, direction.rotation.z*180 + Random.Range(-spread, spread)));
+					Instantiate(smallParticle1, transform.position, Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z + Random.Range(-spread, spread)));
 				if ( d >= 1 && d < 2)
-					Instantiate(smallParticle2, transform.position, Quaternion.Euler(0, 0, direction.rotation.z*180 + Random.Range(-spread, spread)));
+					Instantiate(smallParticle2, transform.position, Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z + Random.Range(-spread, spread)));
 				if (d >= 2)
-					Instantiate(smallParticle3, transform.position, Quaternion.Euler(0, 0, direction.rotation.z*180 + Random.Range(-spread, spread)));
+					Instantiate(smallParticle3, transform.position, Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z + Random.Range(-spread, spread)));
 			}
 		}
 
@@ -144,11 +144,11 @@ public class particleDestroy : MonoBehaviour {
 				d = (int)Random.Range(1.0f, 3.0f);
 				mediumParticleCount--;
 				if (d < 1)
-					Instantiate(particle1, transform.position, Quaternion.Euler(0, 0, direction.rotation.z*180 + Random.Range(-spread, spread)));
+					Instantiate(particle1, transform.position, Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z + Random.Range(-spread, spread)));
 				if ( d >= 1 && d < 2)
-					Instantiate(particle2, transform.position, Quaternion.Euler(0, 0, direction.rotation.z*180 + Random.Range(-spread, spread)));
+					Instantiate(particle2, transform.position, Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z + Random.Range(-spread, spread)));
 				if (d >= 2)
-					Instantiate(particle3, transform.position, Quaternion.Euler(0, 0, direction.rotation.z*180 + Random.Range(-spread, spread)));
+					Instantiate(particle3, transform.position, Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z + Random.Range(-spread, spread)));
 			}
 		}
 
@@ -184,11 +184,11 @@ public class particleDestroy : MonoBehaviour {
 				d = (int)Random.Range(1.0f, 3.0f);
 				largeParticleCount--;
 				if (d < 1)
-					Instantiate(largeParticle1, transform.position, Quaternion.Euler(0, 0, direction.rotation.z*180 + Random.Range(-spread, spread)));
+					Instantiate(largeParticle1, transform.position, Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z + Random.Range(-spread, spread)));
 				if ( d >= 1 && d < 2)
-					Instantiate(largeParticle2, transform.position, Quaternion.Euler(0, 0, direction.rotation.z*180 + Random.Range(-spread, spread)));
+					Instantiate(largeParticle2, transform.position, Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z + Random.Range(-spread, spread)));
 				if (d >= 2)
-					Instantiate(largeParticle3, transform.position, Quaternion.Euler(0, 0, direction.rotation.z*180 + Random.Range(-spread, spread)));
+					Instantiate(largeParticle3, transform.position, Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z + Random.Range(-spread, spread)));
 			}
 		}
 
@@ -258,9 +258,9 @@ public class particleDestroy : MonoBehaviour {
 			d = Random.Range(0, 6);
 
 			if (d >= 3)
-				Instantiate(particleDust, transform.position, Quaternion.Euler(0, 0, direction.rotation.z*180 + Random.Range(-dustCount, dustCount)));
+				Instantiate(particleDust, transform.position, Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z + Random.Range(-dustCount, dustCount)));
 			if (d < 3)
-				Instantiate(particleDust, transform.position, Quaternion.Euler(0, 0, direction.rotation.z*180 - Random.Range(-dustCount, dustCount)));
+				Instantiate(particleDust, transform.position, Quaternion.Euler(0, 0, direction.rotation.eulerAngles.z - Random.Range(-dustCount, dustCount)));
 		}
 
 	}

@@ -34,7 +34,7 @@ public class projectileMovement : MonoBehaviour {
 		if(temp.gameObject.tag == "Destructible"){
 			while(t >=0){
 			t = t-1;
-			Instantiate(weaponDust, transform.position, Quaternion.Euler(0,0,transform.rotation.z*180 + Random.Range(-25f,25f)));
+			Instantiate(weaponDust, transform.position, Quaternion.Euler(0,0,transform.rotation.eulerAngles.z + Random.Range(-25f,25f)));
 			}
 			
 			while(j>=0){
