@@ -44,7 +44,7 @@ public static class Program {
 	// The turn around z, in degrees from -180 to 180
 	public static double Degrees(Quaternion r)
 	{
-		return Math.IEEERemainder(2 * Math.Atan2(r.z, r.w) * 180 / Math.PI, 360);
+		return Math.IEEERemainder(r.eulerAngles.z, 360);
 	}
 
 	// Holds the line's buttons and axes for its frames
