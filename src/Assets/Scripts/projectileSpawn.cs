@@ -8,13 +8,13 @@ public class projectileSpawn : MonoBehaviour {
     public int          Split;
     public int          Spread;
    
-    private float       temp;
+    private float       nextFire;
     private int         i;
 
     
     void Update () {
-        if(Input.GetButton ("Fire") && temp < Time.time){
-            temp = Time.time + 10/FireRate;
+        if(Input.GetButton ("Fire") && nextFire < Time.time){
+            nextFire = Time.time + 10/FireRate;
             if(Split == 0)
                 Spawn();
             else
