@@ -47,9 +47,6 @@ public class Player : MonoBehaviour {
 
 
 
-		Quaternion RotationRight = Quaternion.Euler(0, 0, 4);
-		Quaternion RotationLeft = Quaternion.Euler(0, 0, -4);
-
 		//Move forward when vertical axis is active
 		if (Input.GetAxis("Vertical") == 1)
 		{
@@ -150,11 +147,6 @@ public class Player : MonoBehaviour {
 
 	public virtual void OnGUI()
 	{
-
-		GUI GUIText = null;
-
-		int x = (int)transform.position.x;
-		int y = (int)transform.position.y;
 
 
 		ResourceUpdateHelper(Copper, 468, 534, 534);
