@@ -11,8 +11,6 @@ public class oreSpawn : MonoBehaviour {
 	public GameObject magnesiumOre;
 	public GameObject fluoriteOre;
 	
-	private Random rand;
-	
 	void OnTriggerEnter2D(Collider2D temp){
 		if (temp.gameObject.tag == "Projectile"){
 			float rand = Random.Range(1f,100f);

@@ -6,7 +6,6 @@ public class particleMovement : MonoBehaviour {
 	
 
 	public Rigidbody2D RB;
-	private Random rand;
 
 	//Movement
 	public virtual void Start () {

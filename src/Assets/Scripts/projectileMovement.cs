@@ -11,8 +11,6 @@ public class projectileMovement : MonoBehaviour {
 	public int Speed = 2;
 	public int Life = 1;
 	
-	private Random rand; 
-	private int i = 1;
 	private int Initiate = 1;
 	
 	void Start () {

@@ -9,7 +9,6 @@ public class projectileSpawn : MonoBehaviour {
     public int          Spread;
    
     private float       nextFire;
-    private int         i;
 
     
     void Update () {

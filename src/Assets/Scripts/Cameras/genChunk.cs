@@ -4,7 +4,6 @@ public class genChunk : MonoBehaviour {
 
 	public GameObject Player;
 	public GameObject Chunk;
-	GameObject[] smallStar;
 
 	// Use this for initialization
 	public virtual void Start () {

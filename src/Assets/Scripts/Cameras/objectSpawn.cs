@@ -13,8 +13,6 @@ public class objectSpawn : MonoBehaviour {
 	public GameObject MediumAsteroid;
 	public GameObject LargeAsteroid;
 
-	private Random rand;
-
 	public virtual void Start () {
 
 		starSpawn();
